@@ -1027,6 +1027,27 @@ namespace Spider_Interface
 	        E_DATA_UNDEFINDED				              = 205,	  // 205
         }   ;
 
+        /// <summary>
+        /// Window messages posted by a streaming handle to the window it was created with.
+        /// </summary>
+        public enum STREAMING_WINDOWS_MESSAGE_CODE
+        {
+            WM_ADD_STREAM = WM_STREAM,
+        };
+
+        /// <summary>
+        /// Stream status types from SPIDER_GetFrameData; any other type is a frame.
+        /// </summary>
+        public enum FRAME_INFO
+        {
+            FRAME_INFO_CODE_SIZECHANGED = (int)ENUM_DATA_TYPE.E_DATA_CHANGERESOLUTION,
+            FRAME_INFO_CODE_CONNECT_FAILED = (int)ENUM_DATA_TYPE.E_DATA_DISCONNECTED,
+            FRAME_INFO_CODE_IR_INSERT = 210,
+            FRAME_INFO_CODE_IR_REMOVE = 211,
+            FRAME_INFO_CODE_INITDECODER = 212,
+            FRAME_INFO_CODE_UNINITDECODER = 213,
+        };
+
        
         
         /* Discovery */
@@ -1572,7 +1593,7 @@ namespace Spider_Interface
         public static extern int SPIDER_GetStreamCount(IntPtr hCamera);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SPIDER_GetStreamInfo(IntPtr hCamera, int nStreamIndex, ref ST_SPIDER_STREAM_INFO pInfo);
+        public static extern int SPIDER_GetStreamInfo(IntPtr hCamera, int nStreamIndex, ref Spider_Interface.ST_SPIDER_STREAM_INFO pInfo);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SPIDER_SetStreamInfo(IntPtr hCamera, ST_SPIDER_STREAM_INFO stInfo);
@@ -1587,7 +1608,7 @@ namespace Spider_Interface
         public static extern int SPIDER_SetStreamTransportInfo(IntPtr hCamera, int nStreamIndex, ST_SPIDER_STREAM_TRANSPORT stInfo);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SPIDER_GetStreamVideoInfo(IntPtr hCamera, int nStreamIndex, ref ST_SPIDER_STREAM_VIDEO pInfo);
+        public static extern int SPIDER_GetStreamVideoInfo(IntPtr hCamera, int nStreamIndex, ref Spider_Interface.ST_SPIDER_STREAM_VIDEO pInfo);
 
 
         /// <summary>
@@ -1994,7 +2015,7 @@ namespace Spider_Interface
         public static extern int SPIDER_SetCustomTriggerSoftwareEvent(IntPtr hCamera, int nTimeOut);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SPIDER_GetCustomTriggerInfo(IntPtr hCamera, ref ST_SPIDER_CUSTOM_TRIGGER_INFO pInfo);
+        public static extern int SPIDER_GetCustomTriggerInfo(IntPtr hCamera, ref Spider_Interface.ST_SPIDER_CUSTOM_TRIGGER_INFO pInfo);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SPIDER_SetCustomTriggerInfo(IntPtr hCamera, ST_SPIDER_CUSTOM_TRIGGER_INFO stInfo);
@@ -2006,10 +2027,10 @@ namespace Spider_Interface
         public static extern int SPIDER_GetCustomTriggerParamCount(IntPtr hCamera);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SPIDER_GetCustomTriggerParamInfo(IntPtr hCamera, int nIndex, ref ST_SPIDER_CUSTOM_TRIGGER_PARAM_INFO pInfo);
+        public static extern int SPIDER_GetCustomTriggerParamInfo(IntPtr hCamera, int nIndex, ref Spider_Interface.ST_SPIDER_CUSTOM_TRIGGER_PARAM_INFO pInfo);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SPIDER_SetCustomTriggerParamInfo(IntPtr hCamera, ST_SPIDER_CUSTOM_TRIGGER_PARAM_INFO stInfo);
+        public static extern int SPIDER_SetCustomTriggerParamInfo(IntPtr hCamera, Spider_Interface.ST_SPIDER_CUSTOM_TRIGGER_PARAM_INFO stInfo);
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SPIDER_AddCustomTriggerParamInfo(IntPtr hCamera, ST_SPIDER_CUSTOM_TRIGGER_PARAM_INFO stInfo);

@@ -250,6 +250,53 @@ namespace Spider_Interface
         RESOLUTION_SIZE_5M = 2,
     };
 
+    // Result codes of the native calls: 0 is success, every error its own code.
+    public enum ENUM_CTRL_RESULT_CODE
+    {
+        E_CTRL_INVALID_CAMERA_HANDLE = 1,
+        E_CTRL_NULL_ID = 2,
+        E_CTRL_NULL_ARGUMENT = 3,
+        E_CTRL_FAILED_FIND_ID = 4,
+        E_CTRL_FAILED_FIND_INDEX = 5,
+        E_CTRL_FAILED_SEND_PACKET = 6,
+        E_CTRL_FAILED_PARSING_RESPONSE = 7,
+        E_CTRL_FAILED_AUTH_USER = 8,
+        E_CTRL_NOT_SUPPORTED = 9,
+        E_CTRL_BAD_REQUEST = 10,
+        E_CTRL_FAIL = 11,
+        E_CTRL_INVALID_SERVER_HANDLE = 12,
+        E_CTRL_FAILED_CREATE_SOCK = 13,
+        E_CTRL_NODATA = 14,
+        E_CTRL_FAILED_CONNECT = 15,
+        E_CTRL_INVALID_EVENT_HANDLE = 16,
+        E_CTRL_FAILED_WAIT_RESPONSE = 17,
+    };
+
+    public enum RESULT_CODE
+    {
+        RES_SUCCESS = 0,
+    };
+
+    // Values of ST_SPIDER_STREAM_VIDEO.nsVideoCodecType
+    public enum VIDEO_CODEC_TYPE
+    {
+        VIDEOCODEC_MP4V = 1,
+        VIDEOCODEC_JPEG = 2,
+        VIDEOCODEC_H264 = 3,
+    };
+
+    // Types named by the thermal structs and the externs; no file names a member.
+    public enum EM_THERMAL_ALARM_MODE { };
+    public enum EM_THERMAL_PALETTE { };
+    public enum EM_THERMAL_AGC { };
+    public enum EM_THERMAL_SENSITIVITY { };
+    public enum EM_THERMAL_ONOFF { };
+    public enum EM_THERMAL_SYSNUC { };
+    public enum EM_THERMAL_TEMP_MODE { };
+    public enum ENUM_MULTI_CHANNEL_INDEX { };
+    public enum DEFOG_TYPE { };
+    public enum AUTO_GAIN_TYPE { };
+
     // Frame callback
     public delegate void FRAMECALLBACK(IntPtr pContext, ref ST_SPIDER_STREAM_CALLBACK pCallbackFrameInfo);
     #endregion
