@@ -149,14 +149,20 @@ static pthread_mutex_t g_xlock = PTHREAD_MUTEX_INITIALIZER;
 static Display *g_display;
 static Atom g_post_atom;
 
-static void open_display(void)
+/* Called with g_xlock held. */
+static void open_display_locked(void)
 {
-    pthread_mutex_lock(&g_xlock);
     if (!g_display) {
         g_display = XOpenDisplay(NULL);
         if (g_display)
             g_post_atom = XInternAtom(g_display, "_SWF_PostMessageAtom", False);
     }
+}
+
+static void open_display(void)
+{
+    pthread_mutex_lock(&g_xlock);
+    open_display_locked();
     pthread_mutex_unlock(&g_xlock);
 }
 
@@ -164,8 +170,8 @@ static void open_display(void)
 static void post_message(unsigned long hwnd, int msg, long wparam, long lparam)
 {
     XEvent ev;
-    open_display();
     pthread_mutex_lock(&g_xlock);
+    open_display_locked();
     if (g_display && hwnd) {
         memset(&ev, 0, sizeof ev);
         ev.xclient.type = ClientMessage;
@@ -864,10 +870,8 @@ int SPIDER_GetFrameData(void *hStream, int *pnDataType, uint32_t *pnFrameLength,
             s->tail = NULL;
         s->queued--;
         it->next = NULL;
-        if (it->type == INFO_SIZECHANGED || it->data) {
-            s->out_width = it->width;
-            s->out_height = it->height;
-        }
+        s->out_width = it->width;
+        s->out_height = it->height;
     }
     pthread_mutex_unlock(&s->lock);
     if (!it)
@@ -947,6 +951,16 @@ typedef struct {
 
 #define TRIGGER(h) ((trigger_t *)find_object((h), KIND_TRIGGER))
 
+static void free_images(image_t *img)
+{
+    while (img) {
+        image_t *next = img->next;
+        free(img->data);
+        free(img);
+        img = next;
+    }
+}
+
 /* One image a connection: "<file name> <size>" and then the file's bytes. */
 static void receive_image(trigger_t *t, int fd, const struct sockaddr_in *from)
 {
@@ -960,9 +974,7 @@ static void receive_image(trigger_t *t, int fd, const struct sockaddr_in *from)
         return;
     img = calloc(1, sizeof *img);
     if (!img || !(img->data = malloc(size ? size : 1)) || recv_all(fd, img->data, size) != 0) {
-        if (img)
-            free(img->data);
-        free(img);
+        free_images(img);
         return;
     }
     inet_ntop(AF_INET, &from->sin_addr, img->cam_ip, sizeof img->cam_ip);
@@ -1062,7 +1074,6 @@ void *SPIDER_StartTriggerServer(unsigned long hNotifyWnd, int nPort)
 int SPIDER_StopTriggerServer(void *hTrigger)
 {
     trigger_t *t = TRIGGER(hTrigger);
-    image_t *img;
     if (!t)
         return E_INVALID_SERVER_HANDLE;
     unregister_object(&t->obj);
@@ -1072,11 +1083,7 @@ int SPIDER_StopTriggerServer(void *hTrigger)
     pthread_join(t->thread, NULL);
     if (t->fd >= 0)
         close(t->fd);
-    while ((img = t->head) != NULL) {
-        t->head = img->next;
-        free(img->data);
-        free(img);
-    }
+    free_images(t->head);
     pthread_mutex_destroy(&t->lock);
     free(t);
     return E_OK;
@@ -1107,6 +1114,7 @@ int SPIDER_GetTriggerImage(void *hTrigger, char *cam_ip, char *file_name, uint32
     img = t->head;
     if (img && file_data) {
         t->head = img->next;
+        img->next = NULL;
         if (!t->head)
             t->tail = NULL;
     }
@@ -1121,8 +1129,7 @@ int SPIDER_GetTriggerImage(void *hTrigger, char *cam_ip, char *file_name, uint32
         if (*file_size > img->size)
             *file_size = img->size;
         memcpy(file_data, img->data, *file_size);
-        free(img->data);
-        free(img);
+        free_images(img);
     } else {
         *file_size = img->size;
     }

@@ -286,6 +286,12 @@ namespace Camera
             }
         }
 
+        // Brightness of the pixel at offset o of RGB bytes.
+        static int Luma(byte[] rgb, int o)
+        {
+            return (299 * rgb[o] + 587 * rgb[o + 1] + 114 * rgb[o + 2]) / 1000;
+        }
+
         // Planar Y, then U and V at half width and height.
         static byte[] Yuv420(byte[] rgb, int w, int h)
         {
@@ -295,7 +301,7 @@ namespace Camera
                 for (int x = 0; x < w; x++)
                 {
                     int o = (y * w + x) * 3, r = rgb[o], g = rgb[o + 1], b = rgb[o + 2];
-                    yuv[y * w + x] = (byte)((299 * r + 587 * g + 114 * b) / 1000);
+                    yuv[y * w + x] = (byte)Luma(rgb, o);
                     if (x % 2 == 0 && y % 2 == 0)
                     {
                         int c = (y / 2) * cw + x / 2;
@@ -321,7 +327,7 @@ namespace Camera
                 for (int xx = x0; xx < x1; xx++)
                 {
                     int o = (yy * ch.Width + xx) * 3;
-                    sum += (299 * rgb[o] + 587 * rgb[o + 1] + 114 * rgb[o + 2]) / 1000;
+                    sum += Luma(rgb, o);
                 }
             return "OK " + sum / ((long)(x1 - x0) * (y1 - y0));
         }
