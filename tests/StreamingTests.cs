@@ -59,6 +59,32 @@ namespace Tests
         }
 
         [Fact]
+        public void ChannelWithoutStreamInfoKeepsItsPlaceInTheList()
+        {
+            using (new CameraProcess("channel1=off"))
+            using (Ui ui = Open())
+            {
+                GetChannelList(ui);
+                Assert.Equal(new object[] { "ch 0 :: mjpeg( 640 x 480 )", "ch 1 :: failed to get stream info.", "ch 2 :: mpeg4( 800 x 600 )" },
+                             ui.Get<ComboBox>("comboBox1").Items.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void FailedConnectThenASuccessfulOneOffersTheTransportsAgain()
+        {
+            using (Ui ui = Open())
+            {
+                GetChannelList(ui);
+                using (new CameraProcess())
+                    GetChannelList(ui);
+                ComboBox transports = ui.Get<ComboBox>("comboBox2");
+                Assert.Equal(new object[] { "rtsp/udp", "rtsp/tcp", "http (jpg channel only)" }, transports.Items.Cast<object>());
+                Assert.Equal(RtspUdp, transports.SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void StreamingOverHttpShowsTheLivePictureUprightUntilStopped()
         {
             using (new CameraProcess())

@@ -173,6 +173,13 @@ namespace Tests
                 Assert.Equal(new[] { "set1", "100", "1000", "1" }, Param(ui));
                 ui.Choose("comboBoxParamList", 1);
                 Assert.Equal(new[] { "set2", "555", "2222", "7" }, Param(ui));
+
+                ui.Type("textBoxParamGain", "");
+                ui.Click("BtnSetParamInfo");
+                Assert.StartsWith("Set Param Info", ui.Messages.Last());
+                ui.Choose("comboBoxParamList", 0);
+                ui.Choose("comboBoxParamList", 1);
+                Assert.Equal(new[] { "set2", "555", "2222", "7" }, Param(ui));
             }
         }
 

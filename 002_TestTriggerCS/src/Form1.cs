@@ -559,9 +559,14 @@ namespace TestTriggerCS
             }
 
             szInfo = "Set Param Info ------------\r\n\r\n";
-            stParamInfo.nGain = System.UInt32.Parse(textBoxParamGain.Text);
-            stParamInfo.nShutter = System.UInt32.Parse(textBoxParamShutter.Text);
-            stParamInfo.nsIncrement = System.UInt16.Parse(textBoxParamIncrement.Text);
+            if (!System.UInt32.TryParse(textBoxParamGain.Text, out stParamInfo.nGain) ||
+                !System.UInt32.TryParse(textBoxParamShutter.Text, out stParamInfo.nShutter) ||
+                !System.UInt16.TryParse(textBoxParamIncrement.Text, out stParamInfo.nsIncrement))
+            {
+                szInfo += "Gain and Shutter take 0 to 4294967295, Increment 0 to 65535.\r\n";
+                MessageBox.Show(szInfo);
+                return;
+            }
             nRetVal = Spider.SPIDER_SetCustomTriggerParamInfo(hCurrent, stParamInfo);
             if (nRetVal != 0)
             {

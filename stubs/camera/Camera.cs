@@ -49,7 +49,7 @@ namespace Camera
             for (int i = 0; settings.ContainsKey("channel" + i); i++)
             {
                 string[] f = settings["channel" + i].Split(' ');
-                channels.Add(new Channel { Codec = f[0], Width = int.Parse(f[1]), Height = int.Parse(f[2]), Fps = int.Parse(f[3]) });
+                channels.Add(f[0] == "off" ? null : new Channel { Codec = f[0], Width = int.Parse(f[1]), Height = int.Parse(f[2]), Fps = int.Parse(f[3]) });
             }
             for (int i = 0; i < int.Parse(settings["param_sets"]); i++)
                 paramSets.Add(new ParamSet { Id = "set" + (i + 1), Gain = (uint)(100 + 10 * i), Shutter = (uint)(1000 * (i + 1)), Increment = 1 });

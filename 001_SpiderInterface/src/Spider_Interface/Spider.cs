@@ -384,7 +384,8 @@ namespace Spider_Interface
         /// <summary>
         /// Notify target of one trigger. The field mix of 4-byte BOOLs and 2-byte shorts means
         /// natural alignment inserts padding between them, and the native struct must pad the same
-        /// way.
+        /// way. The native struct also holds 4 bytes after usSequence, kept by uReserved, so it is
+        /// 36 bytes in all.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         public struct ST_SPIDER_EVENT_TRIGGER_NOTIFY_INFO
@@ -396,6 +397,7 @@ namespace Spider_Interface
             /// </summary>
             public UInt16 usType;                       // 0x1:E-mail, 0x2:FTP, 0x3:HTTP
             public UInt16 usSequence;		            // start from zero
+            public UInt32 uReserved;                    // the 4-byte gap after usSequence
             public bool bUseAttach;	                    // false , true
             /// <summary>
             /// Only read when bUseAttach is true.
@@ -727,9 +729,9 @@ namespace Spider_Interface
         {
             public UInt32 uID;
             /// <summary>
-            /// An array field with no size attribute; the layout of the name must match what the
-            /// native side expects for a 15-character name.
+            /// An inline block of 16 chars: a 15-character name and its terminating zero.
             /// </summary>
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public char[] cszName;		// max:15 chars
             public UInt32 uPolarity;		// Index of SPIDER_POLARITY_NAME 0:ACTIVE_LOW, 1:ACTIVE_HIGH
             public bool bHandlingTamperingSupport;		// 0: disabled, 1: enabled
@@ -743,6 +745,7 @@ namespace Spider_Interface
         public struct ST_SPIDER_DIGITAL_OUTPUT_INFO
         {
             public UInt32 uID;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public char[] cszName;		// max:15 chars
             public UInt32 uPolarity;		// Index of SPIDER_POLARITY_NAME 0:ACTIVE_LOW, 1:ACTIVE_HIGH
             public bool bActivated;
@@ -1308,7 +1311,7 @@ namespace Spider_Interface
 
         [DllImport(".\\SpiderCtrl.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SPIDER_GetSyslogData(IntPtr hSyslog,
-                                                      StringBuilder cam_ip, ref ENUM_SYSLOG_FACILITY pFacility, ref ENUM_SYSLOG_SEVERITY pSeverity, ref uint msg_len, ref StringBuilder pszMessage);
+                                                      StringBuilder cam_ip, ref ENUM_SYSLOG_FACILITY pFacility, ref ENUM_SYSLOG_SEVERITY pSeverity, ref uint msg_len, StringBuilder pszMessage);
 
 
         

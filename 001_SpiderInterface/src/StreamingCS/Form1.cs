@@ -105,6 +105,12 @@ namespace StreamingCS
             
             this.comboBox1.Enabled = true;
             this.comboBox2.Enabled = true;
+            // A failed connect empties the transport list; it is filled again in the same order.
+            if (this.comboBox2.Items.Count == 0)
+            {
+                this.comboBox2.Items.AddRange(new object[] { "rtsp/udp", "rtsp/tcp", "http (jpg channel only)" });
+                this.comboBox2.SelectedIndex = 0;
+            }
             
            
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -133,6 +139,7 @@ namespace StreamingCS
                 if (res != (int)RESULT_CODE.RES_SUCCESS)
                 {
                     strItems += "failed to get stream info.";
+                    comboBox1.Items.Add(strItems);
                     continue;
                 }
 
@@ -265,8 +272,10 @@ namespace StreamingCS
 
         public int OnStream(IntPtr wParam, IntPtr lParam)
         {
+            // Messages still queued for a stream that was stopped and destroyed are dropped, since
+            // their handle is no longer valid.
             IntPtr hStream = wParam;
-            if (hStream == IntPtr.Zero)
+            if (hStream == IntPtr.Zero || hStream != m_hStream)
                 return 0;
 
             uint dwLen = 0;
@@ -325,9 +334,14 @@ namespace StreamingCS
                 // from a handle already replaced leave the current stream alone.
                 if (m_hStream == hStream)
                 {
+                    if (Spider.SPIDER_IsAVIWriting(m_hStream))
+                        Spider.SPIDER_StopAVIWrite(m_hStream);
                     Spider.SPIDER_StopStreaming(m_hStream);
                     Spider.SPIDER_DestroyStreamingHandle(m_hStream);
                     m_hStream = IntPtr.Zero;
+                    this.button2.Text = "Start Streaming";
+                    this.buttonStartAVI.Enabled = false;
+                    this.buttonStopAVI.Enabled = false;
                 }
 
                 MessageBox.Show("Streaming Stopped. Disconnected.");
@@ -340,6 +354,10 @@ namespace StreamingCS
             }
             else if (nType == (int)Spider.FRAME_INFO.FRAME_INFO_CODE_INITDECODER ||
                     nType == (int)Spider.FRAME_INFO.FRAME_INFO_CODE_UNINITDECODER)
+                return;
+
+            // An audio frame holds no picture.
+            if (bAudio)
                 return;
 
             DrawData((int)len, nType);
