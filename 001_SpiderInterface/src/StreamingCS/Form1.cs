@@ -330,8 +330,8 @@ namespace StreamingCS
                 // resolution.
                 this.m_pFrame = null;
                 
-                // The handle is destroyed only when the notice is for the current stream. Notices
-                // from a handle already replaced leave the current stream alone.
+                // The handle is destroyed only when the notice is for the current stream. OnStream
+                // already drops notices from a handle already replaced.
                 if (m_hStream == hStream)
                 {
                     if (Spider.SPIDER_IsAVIWriting(m_hStream))
