@@ -24,8 +24,8 @@ namespace TestTriggerCS
 
             Spider.SPIDER_InitTriggerServer();
 
-            m_hCamera = (IntPtr)0;
-            m_hTrigger = (IntPtr)0;
+            m_hCamera = IntPtr.Zero;
+            m_hTrigger = IntPtr.Zero;
             tbIPAddress.Text = "192.168.0.124";
             BtnSetSoftwareTrigger.Enabled = false;
             BtnStartTriggerServer.Enabled = false;
@@ -42,17 +42,15 @@ namespace TestTriggerCS
 
         private void BtnCreateCameraHandle_Click(object sender, EventArgs e)
         {
-            if (m_hCamera != (IntPtr)0)
+            if (m_hCamera != IntPtr.Zero)
             {
                 Spider.SPIDER_DestroyCameraHandle(m_hCamera);
-                m_hCamera = (IntPtr)0;
+                m_hCamera = IntPtr.Zero;
             }
 
-            string szCurIP = "";
-
-            szCurIP = tbIPAddress.Text.ToString();
+            string szCurIP = tbIPAddress.Text;
             IntPtr hNewHandle = Spider.SPIDER_CreateCameraHandle(szCurIP, 80, "root", "root");
-            if (hNewHandle == (IntPtr)0)
+            if (hNewHandle == IntPtr.Zero)
             {
                 BtnStartTriggerServer.Enabled = false;
                 BtnStopTriggerServer.Enabled = false;
@@ -84,14 +82,14 @@ namespace TestTriggerCS
 
         private void BtnStartTriggerServer_Click(object sender, EventArgs e)
         {
-            if (m_hTrigger != (IntPtr)0)
+            if (m_hTrigger != IntPtr.Zero)
             {
                 Spider.SPIDER_StopTriggerServer(m_hTrigger);
-                m_hTrigger = (IntPtr)0;
+                m_hTrigger = IntPtr.Zero;
             }
             BtnSetSoftwareTrigger.Enabled = false;
 
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 BtnStopTriggerServer.Enabled = false;
                 MessageBox.Show("Create Camera handle, First.");
@@ -173,8 +171,7 @@ namespace TestTriggerCS
             szInfo += stCustomTriggerInfo.strIpAddr;
             szInfo += "\r\n";
 
-            string szPort = "";
-            szPort = stCustomTriggerInfo.nsPortNo.ToString();
+            string szPort = stCustomTriggerInfo.nsPortNo.ToString();
             szInfo += "Server Port : ";
             szInfo += szPort;
             szInfo += "\r\n";
@@ -231,12 +228,12 @@ namespace TestTriggerCS
 
                 if (i2 < nMyComIPCount)
                 {
-                    if (m_hTrigger == (IntPtr)0)
+                    if (m_hTrigger == IntPtr.Zero)
                     {
                         szInfo += "--------\r\n";
                         ListLog.Text = szInfo;
                         m_hTrigger = Spider.SPIDER_StartTriggerServer(this.Handle, stCustomTriggerInfo.nsPortNo);
-                        if (m_hTrigger == (IntPtr)0)
+                        if (m_hTrigger == IntPtr.Zero)
                         {
                             MessageBox.Show("Failed to start trigger server.");
                             return;
@@ -260,18 +257,18 @@ namespace TestTriggerCS
 
         private void BtnStopTriggerServer_Click(object sender, EventArgs e)
         {
-            if (m_hTrigger != (IntPtr)0)
+            if (m_hTrigger != IntPtr.Zero)
             {
                 Spider.SPIDER_StopTriggerServer(m_hTrigger);
             }
-            m_hTrigger = (IntPtr)0;
+            m_hTrigger = IntPtr.Zero;
 
             ListLog.Text += "\r\nStopped Trigger Server\r\n";
         }
 
         private void BtnSetSoftwareTrigger_Click(object sender, EventArgs e)
         {
-            if (m_hCamera != (IntPtr)0)
+            if (m_hCamera != IntPtr.Zero)
             {
                 Spider.SPIDER_SetCustomTriggerSoftwareEvent(m_hCamera, 3);
             }
@@ -287,7 +284,7 @@ namespace TestTriggerCS
 
             IntPtr pParam = wParam;
             // Client Number
-            if (pParam != (IntPtr)0)
+            if (pParam != IntPtr.Zero)
             {
                 ENUM_SERVER_STATUS eVal = (ENUM_SERVER_STATUS)((int)lParam);
 
@@ -297,8 +294,7 @@ namespace TestTriggerCS
                         {
                             // Trigger Data..
 
-                            byte[] byteNULL = null;
-                            Spider.SPIDER_GetTriggerImage(pParam, szPath, szFileName, ref nsValidImageBytes, byteNULL);
+                            Spider.SPIDER_GetTriggerImage(pParam, szPath, szFileName, ref nsValidImageBytes, null);
                             byteOutVal = new byte[nsValidImageBytes];
                             Spider.SPIDER_GetTriggerImage(pParam, szPath, szFileName, ref nsValidImageBytes, byteOutVal);
 
@@ -348,7 +344,7 @@ namespace TestTriggerCS
 
                             if (pParam == m_hTrigger)
                             {
-                                m_hTrigger = (IntPtr)0;
+                                m_hTrigger = IntPtr.Zero;
                             }
 
                             BtnSetSoftwareTrigger.Enabled = false;
@@ -361,7 +357,7 @@ namespace TestTriggerCS
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
-            if (m.Msg == 1761)
+            if (m.Msg == Spider.WM_TRIGGER)
             {
                 TriggerData(m.WParam, m.LParam);
             }
@@ -371,16 +367,16 @@ namespace TestTriggerCS
         {
             Spider.SPIDER_UninitTriggerServer();
 
-            if (m_hCamera != (IntPtr)0)
+            if (m_hCamera != IntPtr.Zero)
             {
                 Spider.SPIDER_DestroyCameraHandle(m_hCamera);
-                m_hCamera = (IntPtr)0;
+                m_hCamera = IntPtr.Zero;
             }
         }
 
         private void BtnGetTriggerInfo_Click(object sender, EventArgs e)
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 BtnGetParamInfo.Enabled = false;
                 BtnSetParamInfo.Enabled = false;
@@ -465,8 +461,7 @@ namespace TestTriggerCS
             szInfo += "Server Addr : ";
             szInfo += stCustomTriggerInfo.strIpAddr;
             szInfo += "\r\n";
-            string szPort = "";
-            szPort = stCustomTriggerInfo.nsPortNo.ToString();
+            string szPort = stCustomTriggerInfo.nsPortNo.ToString();
             szInfo += "Server Port : ";
             szInfo += szPort;
             szInfo += "\r\n";
@@ -485,7 +480,7 @@ namespace TestTriggerCS
 
         private void BtnGetParamInfo_Click(object sender, EventArgs e)
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 BtnSetParamInfo.Enabled = false;
                 comboBoxParamList.Enabled = false;
@@ -529,7 +524,7 @@ namespace TestTriggerCS
 
         private void comboBoxParamList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 return;
             }
@@ -538,7 +533,7 @@ namespace TestTriggerCS
 
         private void BtnSetParamInfo_Click(object sender, EventArgs e)
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 return;
             }
@@ -559,9 +554,9 @@ namespace TestTriggerCS
             }
 
             szInfo = "Set Param Info ------------\r\n\r\n";
-            if (!System.UInt32.TryParse(textBoxParamGain.Text, out stParamInfo.nGain) ||
-                !System.UInt32.TryParse(textBoxParamShutter.Text, out stParamInfo.nShutter) ||
-                !System.UInt16.TryParse(textBoxParamIncrement.Text, out stParamInfo.nsIncrement))
+            if (!UInt32.TryParse(textBoxParamGain.Text, out stParamInfo.nGain) ||
+                !UInt32.TryParse(textBoxParamShutter.Text, out stParamInfo.nShutter) ||
+                !UInt16.TryParse(textBoxParamIncrement.Text, out stParamInfo.nsIncrement))
             {
                 szInfo += "Gain and Shutter take 0 to 4294967295, Increment 0 to 65535.\r\n";
                 MessageBox.Show(szInfo);
@@ -581,7 +576,7 @@ namespace TestTriggerCS
 
         public void DisplayParamInfo()
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 return;
             }
@@ -607,7 +602,7 @@ namespace TestTriggerCS
 
         private void BtnGetBright_Click(object sender, EventArgs e)
         {
-            if (m_hCamera == (IntPtr)0)
+            if (m_hCamera == IntPtr.Zero)
             {
                 return;
             }
@@ -621,7 +616,7 @@ namespace TestTriggerCS
                 Int32 nBright = 0;
                 Int32 nErrorFlag = 0;
                 nErrorFlag = Spider.SPIDER_GetCustomBright(m_hCamera, 0, 0, (int)stStreamVideoInfo.nWidth, (int)stStreamVideoInfo.nHeight, ref nBright, 3);
-                if (nErrorFlag == (int)0)
+                if (nErrorFlag == 0)
                 {
                     string szText = "rect 0,0,";
                     szText += stStreamVideoInfo.nWidth.ToString();
