@@ -114,19 +114,19 @@ namespace TestTriggerCS
             }
 
             szInfo += "Source : ";
-            if (stCustomTriggerInfo.nsSource == 0)
+            if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_SOFTWARE)
             {
                 szInfo += "software";
             }
-            else if (stCustomTriggerInfo.nsSource == 1)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_HARDWARE)
             {
                 szInfo += "hardware";
             }
-            else if (stCustomTriggerInfo.nsSource == 2)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_PERIODIC)
             {
                 szInfo += "periodic";
             }
-            else if (stCustomTriggerInfo.nsSource == 3)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_FILTERCTRL)
             {
                 szInfo += "filterCtrl";
             }
@@ -136,12 +136,13 @@ namespace TestTriggerCS
             }
             szInfo += "\r\n";
 
-            if (stCustomTriggerInfo.nsSource == 0)
+            if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_SOFTWARE)
             {
                 BtnSetSoftwareTrigger.Enabled = true;
             }
 
-            if ((stCustomTriggerInfo.nsSource == 0) || (stCustomTriggerInfo.nsSource == 1))
+            if ((stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_SOFTWARE) ||
+                (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_HARDWARE))
             {
                 if (stCustomTriggerInfo.nsCaptureImageFormat == 0)
                 {
@@ -411,19 +412,19 @@ namespace TestTriggerCS
             }
 
             szInfo += "Source : ";
-            if (stCustomTriggerInfo.nsSource == 0)
+            if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_SOFTWARE)
             {
                 szInfo += "software";
             }
-            else if (stCustomTriggerInfo.nsSource == 1)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_HARDWARE)
             {
                 szInfo += "hardware";
             }
-            else if (stCustomTriggerInfo.nsSource == 2)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_PERIODIC)
             {
                 szInfo += "periodic";
             }
-            else if (stCustomTriggerInfo.nsSource == 3)
+            else if (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_FILTERCTRL)
             {
                 szInfo += "filterCtrl";
             }
@@ -433,7 +434,8 @@ namespace TestTriggerCS
             }
             szInfo += "\r\n";
 
-            if ((stCustomTriggerInfo.nsSource == 0) || (stCustomTriggerInfo.nsSource == 1))
+            if ((stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_SOFTWARE) ||
+                (stCustomTriggerInfo.nsSource == (int)ENUM_TRIGGER_SOURCE.E_TRIGGER_SOURCE_HARDWARE))
             {
                 if (stCustomTriggerInfo.nsCaptureImageFormat == 0)
                 {
