@@ -49,7 +49,7 @@ namespace TestTriggerCS
             this.textBoxParamShutter = new System.Windows.Forms.TextBox();
             this.textBoxParamIncrement = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.textBoxGain = new System.Windows.Forms.Label();
+            this.labelGain = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.BtnGetBright = new System.Windows.Forms.Button();
@@ -264,14 +264,14 @@ namespace TestTriggerCS
             this.label2.TabIndex = 14;
             this.label2.Text = "Param ID";
             // 
-            // textBoxGain
+            // labelGain
             // 
-            this.textBoxGain.AutoSize = true;
-            this.textBoxGain.Location = new System.Drawing.Point(426, 325);
-            this.textBoxGain.Name = "textBoxGain";
-            this.textBoxGain.Size = new System.Drawing.Size(31, 12);
-            this.textBoxGain.TabIndex = 14;
-            this.textBoxGain.Text = "Gain";
+            this.labelGain.AutoSize = true;
+            this.labelGain.Location = new System.Drawing.Point(426, 325);
+            this.labelGain.Name = "labelGain";
+            this.labelGain.Size = new System.Drawing.Size(31, 12);
+            this.labelGain.TabIndex = 14;
+            this.labelGain.Text = "Gain";
             // 
             // label4
             // 
@@ -309,7 +309,7 @@ namespace TestTriggerCS
             this.Controls.Add(this.BtnGetBright);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.label4);
-            this.Controls.Add(this.textBoxGain);
+            this.Controls.Add(this.labelGain);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBoxParamIncrement);
             this.Controls.Add(this.textBoxParamShutter);
@@ -354,7 +354,7 @@ namespace TestTriggerCS
         private System.Windows.Forms.TextBox textBoxParamShutter;
         private System.Windows.Forms.TextBox textBoxParamIncrement;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label textBoxGain;
+        private System.Windows.Forms.Label labelGain;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.ComboBox comboBoxParamList;
