@@ -84,9 +84,7 @@ namespace StreamingCS
                 m_hCamera = IntPtr.Zero;
             }
 
-            string strIPAddress;
-            strIPAddress = "";
-            strIPAddress = tbIPAddress.Text;
+            string strIPAddress = tbIPAddress.Text;
 
             IntPtr hCamera = Spider.SPIDER_CreateCameraHandle(strIPAddress, 80, "admin", "1234");
             if (hCamera == IntPtr.Zero)
@@ -260,13 +258,10 @@ namespace StreamingCS
             // Only WM_ADD_STREAM is handled here. It is ignored once no stream is open, so
             // messages that arrive after StopStreaming do not touch the buffer.
             base.WndProc(ref m);
-            IntPtr wParam, lParam;
             if(m.Msg == (int)Spider.STREAMING_WINDOWS_MESSAGE_CODE.WM_ADD_STREAM)
             {
                 if (m_hStream == IntPtr.Zero) return;
-                wParam = m.WParam;
-                lParam = m.LParam;
-                OnStream(wParam, lParam);
+                OnStream(m.WParam, m.LParam);
             }
         }
 
